@@ -1,0 +1,9 @@
+namespace CPPlusClassLib
+{
+	public class PlaceholderClass
+	{
+		public PlaceholderClass()
+		{
+		}
+	}
+}

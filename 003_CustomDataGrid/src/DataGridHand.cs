@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+
+namespace CustomDataGrid
+{
+	public class DataGridHand : DataGrid
+	{
+		protected override void OnMouseMove( MouseEventArgs e )
+		{
+			DataGrid DGMain = this;
+			DataGrid.HitTestInfo hitTest = DGMain.HitTest( e.X, e.Y );
+			// Resetting first covers every spot outside the second column, so a hand or resize
+			// cursor never sticks after the pointer leaves it; the switch then overrides it.
+			if ( hitTest.Column != 1 )
+				this.Cursor = Cursors.Default;
+			
+			switch( hitTest.Type )
+			{
+				case DataGrid.HitTestType.Cell:
+					if ( hitTest.Column == 1 )
+						this.Cursor = Cursors.Hand;
+					break;
+				case DataGrid.HitTestType.ColumnResize:
+					this.Cursor = Cursors.SizeWE;
+					break;
+				
+			}
+		}
+	}
+}
