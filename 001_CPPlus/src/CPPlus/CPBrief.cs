@@ -1,16 +1,18 @@
 using System;
 using System.Xml;
 using System.Data;
+using System.IO;
 
 namespace CPPlus
 {
     /// <summary>
-    /// Fields are read but never set here, so callers and any code outside these lines must fill
-    /// them before use.
+    /// The organizer of one feed: the constructor reads its settings from the settings file beside
+    /// the program, and SaveSettings writes them back.
     /// </summary>
     public class CPBrief
     {
         private static string AppPath;
+        private const string SettingsFileName = "CPPlusSettings.xml";
 
         public bool UpdateOnLoad;
         public int NumberOfBriefsToRetrieve;
@@ -21,6 +23,35 @@ namespace CPPlus
         private string BriefName;
         private string BriefURL;
         private string BriefFileName;
+
+        public CPBrief(string BriefName)
+        {
+            // A test host's base folder comes without the trailing separator.
+            AppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            XmlDocument Settings = new XmlDocument();
+            Settings.Load(AppPath + SettingsFileName);
+            string BriefPath = "/CPPlusSettings/" + BriefName + "/";
+            this.BriefName = BriefName;
+            BriefURL = ReturnNodeValue(Settings, BriefPath + "BriefURL");
+            BriefFileName = BriefName + ".xml";
+            UpdateOnLoad = Convert.ToBoolean(ReturnNodeValue(Settings, BriefPath + "UpdateOnLoad"));
+            NumberOfBriefsToRetrieve = Convert.ToInt32(ReturnNodeValue(Settings, BriefPath + "NumberOfBriefsToRetrieve"));
+            UpdateFrequency = TimeSpan.Parse(ReturnNodeValue(Settings, BriefPath + "UpdateFrequency"));
+            // With UpdateOnLoad the first timer tick is already due; without it the first fetch
+            // waits a full interval.
+            NextUpdate = UpdateOnLoad ? DateTime.Now : DateTime.Now.Add(UpdateFrequency);
+        }
+
+        public void SaveSettings()
+        {
+            XmlDocument Settings = new XmlDocument();
+            Settings.Load(AppPath + SettingsFileName);
+            XmlNode Brief = Settings.SelectSingleNode("/CPPlusSettings/" + BriefName);
+            SetNodeValue(Brief.SelectSingleNode("UpdateOnLoad"), UpdateOnLoad.ToString());
+            SetNodeValue(Brief.SelectSingleNode("NumberOfBriefsToRetrieve"), NumberOfBriefsToRetrieve.ToString());
+            SetNodeValue(Brief.SelectSingleNode("UpdateFrequency"), UpdateFrequency.ToString());
+            Settings.Save(AppPath + SettingsFileName);
+        }
 
         /// <summary>
         /// Returns the inner XML of the first node matching the query; a query with no match gives
