@@ -40,14 +40,14 @@ namespace FeedServer
 		private static void Answer(HttpListenerContext Context, XmlDocument Data)
 		{
 			string[] Parts = Context.Request.Url.AbsolutePath.Trim('/').Split('/');
-			XmlNodeList Briefs = Data.DocumentElement.SelectNodes(Parts[Parts.Length - 2]);
 			int Count;
-			if (Briefs.Count == 0 || !int.TryParse(Parts[Parts.Length - 1], out Count))
+			if (Parts.Length < 2 || !int.TryParse(Parts[Parts.Length - 1], out Count) || Data.DocumentElement[Parts[Parts.Length - 2]] == null)
 			{
 				Context.Response.StatusCode = 404;
 				Context.Response.Close();
 				return;
 			}
+			XmlNodeList Briefs = Data.DocumentElement.SelectNodes(Parts[Parts.Length - 2]);
 			XmlDocument Feed = new XmlDocument();
 			Feed.AppendChild(Feed.CreateElement("Briefs"));
 			for (int i = 0; i < Count; i++)
