@@ -40,11 +40,13 @@ namespace CPPlusTests
 			File.WriteAllBytes(AppPath + "CPPlusSettings.xml", SavedSettings);
 		}
 
-		static void SetFeed(string BriefName, bool UpdateOnLoad, int Number)
+		static void SetFeed(string BriefName, bool UpdateOnLoad, int Number, string Frequency = null)
 		{
 			CPBrief Brief = new CPBrief(BriefName);
 			Brief.UpdateOnLoad = UpdateOnLoad;
 			Brief.NumberOfBriefsToRetrieve = Number;
+			if (Frequency != null)
+				Brief.UpdateFrequency = TimeSpan.Parse(Frequency);
 			Brief.SaveSettings();
 		}
 
@@ -228,10 +230,10 @@ namespace CPPlusTests
 		[Fact]
 		public void SettingsDialogShowsSavedValuesAndSavesWhatIsChanged()
 		{
-			SetFeed("ArticleBrief", false, 6);
-			SetFeed("MessageBrief", true, 2);
+			SetFeed("ArticleBrief", false, 6, "1.02:00:00");
+			SetFeed("MessageBrief", true, 2, "01:30:00");
 			CPPlusUC Panel = ShowPanel();
-			string Shown = null;
+			string Shown = null, Refused = null;
 			EventHandler Edit = null;
 			Edit = (sender, e) =>
 			{
@@ -244,14 +246,27 @@ namespace CPPlusTests
 				TextBox Number = Find<TextBox>(Dialog, "txtNumArticles");
 				Number.Focus();
 				Number.Text = "7";
-				Find<TextBox>(Dialog, "txtNumPosts").Focus();
+				// Text that is not a number is refused and the saved value shown again.
+				TextBox NumPosts = Find<TextBox>(Dialog, "txtNumPosts");
+				NumPosts.Focus();
+				NumPosts.Text = "";
+				Find<TextBox>(Dialog, "txtArticleUpdateFrequency").Focus();
+				Refused = NumPosts.Text;
+				Find<TextBox>(Dialog, "txtPostUpdateFrequency").Focus();
+				Number.Focus();
 				Dialog.Close();
 			};
 			Application.Idle += Edit;
 			ClickButton(Panel, 2);
-			Assert.Equal("False 4 6 True 15 2", Shown);
-			Assert.Equal(7, new CPBrief("ArticleBrief").NumberOfBriefsToRetrieve);
-			Assert.True(new CPBrief("MessageBrief").UpdateOnLoad);
+			Assert.Equal("False 26 6 True 90 2", Shown);
+			Assert.Equal("2", Refused);
+			CPBrief Articles = new CPBrief("ArticleBrief");
+			Assert.Equal(7, Articles.NumberOfBriefsToRetrieve);
+			Assert.Equal(TimeSpan.FromHours(26), Articles.UpdateFrequency);
+			CPBrief Posts = new CPBrief("MessageBrief");
+			Assert.Equal(2, Posts.NumberOfBriefsToRetrieve);
+			Assert.Equal(TimeSpan.FromMinutes(90), Posts.UpdateFrequency);
+			Assert.True(Posts.UpdateOnLoad);
 		}
 	}
 }

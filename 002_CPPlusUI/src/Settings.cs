@@ -65,11 +65,11 @@ namespace CPPlusUI
 			// Load the settings from the organizer class.
 			this.chkSettingUpdateArticlesOnLoad.Checked = cpArticles.UpdateOnLoad;
 			this.chkSettingUpdateLoungePostsOnLoad.Checked = cpLoungePosts.UpdateOnLoad;
-			// Only the Hours part is shown, so a span of 1 day 2 hours displays as 2, and any
-			// minutes are dropped.
-			this.txtArticleUpdateFrequency.Text = cpArticles.UpdateFrequency.Hours.ToString();
-			// Only the Minutes part is shown, so a span of 1 hour 30 minutes displays as 30.
-			this.txtPostUpdateFrequency.Text = cpLoungePosts.UpdateFrequency.Minutes.ToString();
+			// The whole span is shown in hours, so 1 day 2 hours displays as 26, and any minutes
+			// are dropped.
+			this.txtArticleUpdateFrequency.Text = ((int)cpArticles.UpdateFrequency.TotalHours).ToString();
+			// The whole span is shown in minutes, so 1 hour 30 minutes displays as 90.
+			this.txtPostUpdateFrequency.Text = ((int)cpLoungePosts.UpdateFrequency.TotalMinutes).ToString();
 			this.txtNumArticles.Text = cpArticles.NumberOfBriefsToRetrieve.ToString();
 			this.txtNumPosts.Text = cpLoungePosts.NumberOfBriefsToRetrieve.ToString();
 		}
@@ -83,30 +83,50 @@ namespace CPPlusUI
 
 		private void txtNumArticles_Leave(object sender, System.EventArgs e)
 		{
-		    // Convert.ToInt16 throws on empty or non-numeric text and on values outside -32768 to
-		    // 32767; the exception is not caught here.
-		    cpArticles.NumberOfBriefsToRetrieve = Convert.ToInt16(txtNumArticles.Text);
+		    // Empty or non-numeric text, or a value outside -32768 to 32767, keeps the value as it
+		    // was and shows it again; the same holds for the other three fields.
+		    short NumArticles;
+		    if (Int16.TryParse(txtNumArticles.Text, out NumArticles))
+		        cpArticles.NumberOfBriefsToRetrieve = NumArticles;
+		    else
+		        txtNumArticles.Text = cpArticles.NumberOfBriefsToRetrieve.ToString();
 		}
 
 		private void txtArticleUpdateFrequency_Leave(object sender, System.EventArgs e)
 		{
 			// I used the timespan here rather than convert.inthour because when I actually
 			// set properties, I'm going to be using timespan objects, so I wanted to use it here.
-			System.TimeSpan newspan = new TimeSpan(0, Convert.ToInt16(this.txtArticleUpdateFrequency.Text), 0, 0, 0);
-			cpArticles.UpdateFrequency = newspan;		
+			short Hours;
+			if (Int16.TryParse(this.txtArticleUpdateFrequency.Text, out Hours))
+			{
+				System.TimeSpan newspan = new TimeSpan(0, Hours, 0, 0, 0);
+				cpArticles.UpdateFrequency = newspan;
+			}
+			else
+				this.txtArticleUpdateFrequency.Text = ((int)cpArticles.UpdateFrequency.TotalHours).ToString();
 		}
 
 		private void txtNumPosts_Leave(object sender, System.EventArgs e)
 		{
-			cpLoungePosts.NumberOfBriefsToRetrieve = Convert.ToInt16(txtNumPosts.Text);		
+			short NumPosts;
+			if (Int16.TryParse(txtNumPosts.Text, out NumPosts))
+				cpLoungePosts.NumberOfBriefsToRetrieve = NumPosts;
+			else
+				txtNumPosts.Text = cpLoungePosts.NumberOfBriefsToRetrieve.ToString();
 		}
 
 		private void txtPostUpdateFrequency_Leave(object sender, System.EventArgs e)
 		{
 			// I used the timespan here rather than convert.inthour because when I actually
 			// set properties, I'm going to be using timespan objects, so I wanted to use it here.
-			System.TimeSpan newspan = new TimeSpan(0, 0, Convert.ToInt16(this.txtPostUpdateFrequency.Text), 0, 0);
-			cpLoungePosts.UpdateFrequency = newspan;		
+			short Minutes;
+			if (Int16.TryParse(this.txtPostUpdateFrequency.Text, out Minutes))
+			{
+				System.TimeSpan newspan = new TimeSpan(0, 0, Minutes, 0, 0);
+				cpLoungePosts.UpdateFrequency = newspan;
+			}
+			else
+				this.txtPostUpdateFrequency.Text = ((int)cpLoungePosts.UpdateFrequency.TotalMinutes).ToString();
 		}
 
 		private void chkSettingUpdateArticlesOnLoad_CheckedChanged(object sender, System.EventArgs e)
