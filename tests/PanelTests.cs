@@ -225,6 +225,14 @@ namespace CPPlusTests
 			Assert.Equal(Cursors.Hand, Articles.Cursor);
 			Mouse(Articles, "OnMouseMove", 1, 2);
 			Assert.Equal(Cursors.Default, Articles.Cursor);
+
+			// Dragging the Title header's right border widens the column.
+			Rectangle Title = Articles.GetCellBounds(0, 1);
+			Action<string, int> Drag = (Method, X) => CallProtected(Articles, Method, new MouseEventArgs(MouseButtons.Left, 1, X, Title.Y - 5, 0));
+			Drag("OnMouseDown", Title.Right - 2);
+			Drag("OnMouseMove", Title.Right + 38);
+			Drag("OnMouseUp", Title.Right + 38);
+			Assert.Equal(Title.Width + 40, Articles.GetCellBounds(0, 1).Width);
 		}
 
 		[Fact]

@@ -7,11 +7,13 @@ namespace CustomDataGrid
 	{
 		protected override void OnMouseMove( MouseEventArgs e )
 		{
+			// The grid's own handling drags column borders and raises MouseMove.
+			base.OnMouseMove( e );
 			DataGrid DGMain = this;
 			DataGrid.HitTestInfo hitTest = DGMain.HitTest( e.X, e.Y );
-			// Resetting first covers every spot outside the second column, so a hand or resize
-			// cursor never sticks after the pointer leaves it; the switch then overrides it.
-			if ( hitTest.Column != 1 )
+			// Resetting first covers every spot but a cell of the second column, so a hand or
+			// resize cursor never sticks after the pointer leaves it; the switch then overrides it.
+			if ( hitTest.Type != DataGrid.HitTestType.Cell || hitTest.Column != 1 )
 				this.Cursor = Cursors.Default;
 			
 			switch( hitTest.Type )
