@@ -25,6 +25,7 @@ namespace CustomDataGrid
 			string sContents = base.GetColumnValueAtRow( Source, RowNum ).ToString();
 
 			g.DrawString( sContents, font, Brushes.Blue, Bounds.X, Bounds.Y );
+			font.Dispose();
 		}
 	}
 }
