@@ -591,6 +591,7 @@ namespace CPPlusUI
 					// Modal, so no toolbar command runs while the dialog is open; timer ticks can
 					// still fire.
 					settings.ShowDialog(this);
+					settings.Dispose();
 					break;
 			}
 		}
