@@ -212,6 +212,10 @@ namespace CPPlusTests
 			Find<TabControl>(Panel, "tabMain").SelectedIndex = 1;
 			Application.DoEvents();
 			Mouse(Posts, "OnMouseDown", 0, 1);
+			// Process.Start returns before the browser stand-in has written the address.
+			Stopwatch Waited = Stopwatch.StartNew();
+			while ((!File.Exists(Visited) || File.ReadAllLines(Visited).Length < 2) && Waited.Elapsed.TotalSeconds < 5)
+				Thread.Sleep(50);
 			Assert.Equal(new[] { "http://localhost:8765/articles/grid-column.html", "http://localhost:8765/lounge/1001.html" }, File.ReadAllLines(Visited));
 			Assert.Equal(0, Posts.CurrentRowIndex);
 
