@@ -98,10 +98,7 @@ namespace CPPlusUI
 			// set properties, I'm going to be using timespan objects, so I wanted to use it here.
 			short Hours;
 			if (Int16.TryParse(this.txtArticleUpdateFrequency.Text, out Hours))
-			{
-				System.TimeSpan newspan = new TimeSpan(0, Hours, 0, 0, 0);
-				cpArticles.UpdateFrequency = newspan;
-			}
+				cpArticles.UpdateFrequency = new TimeSpan(0, Hours, 0, 0, 0);
 			else
 				this.txtArticleUpdateFrequency.Text = ((int)cpArticles.UpdateFrequency.TotalHours).ToString();
 		}
@@ -121,10 +118,7 @@ namespace CPPlusUI
 			// set properties, I'm going to be using timespan objects, so I wanted to use it here.
 			short Minutes;
 			if (Int16.TryParse(this.txtPostUpdateFrequency.Text, out Minutes))
-			{
-				System.TimeSpan newspan = new TimeSpan(0, 0, Minutes, 0, 0);
-				cpLoungePosts.UpdateFrequency = newspan;
-			}
+				cpLoungePosts.UpdateFrequency = new TimeSpan(0, 0, Minutes, 0, 0);
 			else
 				this.txtPostUpdateFrequency.Text = ((int)cpLoungePosts.UpdateFrequency.TotalMinutes).ToString();
 		}

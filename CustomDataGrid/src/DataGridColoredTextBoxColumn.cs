@@ -18,8 +18,7 @@ namespace CustomDataGrid
 			BackBrush = Brushes.White;
 			g.FillRectangle( BackBrush, Bounds.X, Bounds.Y, Bounds.Width, Bounds.Height );
 
-			FontFamily fontFamily = FontFamily.GenericSansSerif;
-			Font font = new Font( fontFamily, 8.25f, FontStyle.Underline );
+			Font font = new Font( FontFamily.GenericSansSerif, 8.25f, FontStyle.Underline );
 
 			// A null cell value would throw on ToString, so rows must hold a value.
 			string sContents = base.GetColumnValueAtRow( Source, RowNum ).ToString();

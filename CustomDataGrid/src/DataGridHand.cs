@@ -9,8 +9,7 @@ namespace CustomDataGrid
 		{
 			// The grid's own handling drags column borders and raises MouseMove.
 			base.OnMouseMove( e );
-			DataGrid DGMain = this;
-			DataGrid.HitTestInfo hitTest = DGMain.HitTest( e.X, e.Y );
+			DataGrid.HitTestInfo hitTest = this.HitTest( e.X, e.Y );
 			// Resetting first covers every spot but a cell of the second column, so a hand or
 			// resize cursor never sticks after the pointer leaves it; the switch then overrides it.
 			if ( hitTest.Type != DataGrid.HitTestType.Cell || hitTest.Column != 1 )

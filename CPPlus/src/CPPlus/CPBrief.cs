@@ -84,11 +84,7 @@ namespace CPPlus
         /// </summary>
         public bool ToUpdateOrNot()
         {
-            DateTime Now;
-            bool ItsTimeDawg;
-            Now = DateTime.Now;
-            ItsTimeDawg = Now > NextUpdate;
-            return ItsTimeDawg;
+            return DateTime.Now > NextUpdate;
         }
 
         public void UpdateBriefs()
